@@ -10,6 +10,8 @@ namespace DarkReflector
     using System.Drawing;
     using System.Runtime.CompilerServices;
     using System.Windows.Forms;
+    using ReactorButton = Pumper_By_Garnenex.Button;
+    using ReactorTheme = Pumper_By_Garnenex.Theme;
 
     [DesignerGenerated]
     public class Form1 : Form
