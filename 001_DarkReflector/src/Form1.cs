@@ -430,12 +430,9 @@ namespace DarkReflector
                     catch (Exception exception1)
                     {
                         ProjectData.SetProjectError(exception1);
+                        Interaction.MsgBox(exception1.Message, MsgBoxStyle.Critical, "Error.");
                         ProjectData.ClearProjectError();
                     }
-                }
-                else
-                {
-                    Application.Exit();
                 }
             }
             catch (Exception exception2)

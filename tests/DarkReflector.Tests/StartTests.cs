@@ -1,4 +1,6 @@
+using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -23,6 +25,26 @@ namespace DarkReflector.Tests
             Assert.Equal(new[] { "Code IL", "Code" }, Form.ReactorTabControl1.TabPages.Cast<TabPage>().Select(P => P.Text));
             Assert.Equal(16, Form.Icon.Width);
             Assert.Equal(16, Form.PictureBox1.Image.Width);
+        }
+
+        [Fact]
+        public void CancellingTheLoadDialogKeepsTheWindowOpen()
+        {
+            Form1 Form = My.MyProject.Forms.Départ;
+            Form.Show();
+            Timer Closer = new Timer { Interval = 500 };
+            Closer.Tick += (Sender, Args) =>
+            {
+                Closer.Stop();
+                foreach (Form Dialog in Application.OpenForms.Cast<Form>().Where(F => F != Form).ToArray())
+                    Dialog.Close();
+            };
+            Closer.Start();
+
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form.ReactorButton2, new object[] { EventArgs.Empty });
+
+            Assert.True(Form.Visible);
+            Assert.False(Form.IsDisposed);
         }
     }
 }
