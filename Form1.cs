@@ -57,14 +57,12 @@ namespace DarkReflector
         [DebuggerNonUserCode]
         private static void __ENCAddToList(object value)
         {
-            List<WeakReference> List = __ENCList;
-            lock (List)
+            lock (__ENCList)
             {
                 if (__ENCList.Count == __ENCList.Capacity)
                 {
                     int index = 0;
-                    int num2 = __ENCList.Count - 1;
-                    for (int i = 0; i <= num2; i++)
+                    for (int i = 0; i < __ENCList.Count; i++)
                     {
                         if (__ENCList[i].IsAlive)
                         {
@@ -132,8 +130,7 @@ namespace DarkReflector
             this.TabPage2.SuspendLayout();
             this.ReactorGroupBox1.SuspendLayout();
             base.SuspendLayout();
-            Control[] controlArray1 = new Control[] { this.ReactorTabControl1, this.ReactorButton2, this.ReactorGroupBox1 };
-            this.ReactorTheme1.Controls.AddRange(controlArray1);
+            this.ReactorTheme1.Controls.AddRange(new Control[] { this.ReactorTabControl1, this.ReactorButton2, this.ReactorGroupBox1 });
             this.ReactorTheme1.Dock = DockStyle.Fill;
             this.ReactorTheme1.Font = new Font("Verdana", 6.75f);
             this.ReactorTheme1.Location = new Point(0, 0);
@@ -141,8 +138,7 @@ namespace DarkReflector
             this.ReactorTheme1.Size = new Size(826, 0x196);
             this.ReactorTheme1.TabIndex = 0;
             this.ReactorTheme1.Text = "DarkReflector IL By CyvaVia";
-            Control[] controlArray2 = new Control[] { this.TabPage1, this.TabPage2 };
-            this.ReactorTabControl1.Controls.AddRange(controlArray2);
+            this.ReactorTabControl1.Controls.AddRange(new Control[] { this.TabPage1, this.TabPage2 });
             this.ReactorTabControl1.Location = new Point(0xca, 0x23);
             this.ReactorTabControl1.Name = "ReactorTabControl1";
             this.ReactorTabControl1.SelectedIndex = 0;
@@ -150,8 +146,7 @@ namespace DarkReflector
             this.ReactorTabControl1.TabBorderColor = Color.White;
             this.ReactorTabControl1.TabIndex = 2;
             this.ReactorTabControl1.TabTextColor = Color.White;
-            Control[] controlArray3 = new Control[] { this.PictureBox1, this.RichTextBox1 };
-            this.TabPage1.Controls.AddRange(controlArray3);
+            this.TabPage1.Controls.AddRange(new Control[] { this.PictureBox1, this.RichTextBox1 });
             this.TabPage1.ForeColor = Color.White;
             this.TabPage1.Location = new Point(4, 0x19);
             this.TabPage1.Name = "TabPage1";
@@ -178,8 +173,7 @@ namespace DarkReflector
             this.RichTextBox1.Size = new Size(0x256, 0x148);
             this.RichTextBox1.TabIndex = 3;
             this.RichTextBox1.Text = "";
-            Control[] controlArray4 = new Control[] { this.ListView3 };
-            this.TabPage2.Controls.AddRange(controlArray4);
+            this.TabPage2.Controls.AddRange(new Control[] { this.ListView3 });
             this.TabPage2.ForeColor = Color.White;
             this.TabPage2.Location = new Point(4, 0x19);
             this.TabPage2.Name = "TabPage2";
@@ -188,9 +182,7 @@ namespace DarkReflector
             this.TabPage2.TabIndex = 1;
             this.TabPage2.Text = "Code";
             this.TabPage2.BackColor = Color.FromArgb(0x20, 0x20, 0x20);
-            ListView.ColumnHeaderCollection columns = this.ListView3.Columns;
-            ColumnHeader[] values = new ColumnHeader[] { this.ColumnHeader8, this.ColumnHeader9, this.ColumnHeader10, this.ColumnHeader11 };
-            columns.AddRange(values);
+            this.ListView3.Columns.AddRange(new ColumnHeader[] { this.ColumnHeader8, this.ColumnHeader9, this.ColumnHeader10, this.ColumnHeader11 });
             this.ListView3.BackColor = Color.FromArgb(0x22, 0x22, 0x22);
             this.ListView3.Dock = DockStyle.Fill;
             this.ListView3.ForeColor = Color.White;
@@ -216,8 +208,7 @@ namespace DarkReflector
             this.ReactorButton2.Size = new Size(0x5c, 0x17);
             this.ReactorButton2.TabIndex = 5;
             this.ReactorButton2.Text = "Load Assembly";
-            Control[] controlArray5 = new Control[] { this.TreeView1 };
-            this.ReactorGroupBox1.Controls.AddRange(controlArray5);
+            this.ReactorGroupBox1.Controls.AddRange(new Control[] { this.TreeView1 });
             this.ReactorGroupBox1.Location = new Point(8, 0x23);
             this.ReactorGroupBox1.Name = "ReactorGroupBox1";
             this.ReactorGroupBox1.Size = new Size(0xc1, 0x167);
@@ -427,17 +418,17 @@ namespace DarkReflector
                         this.PictureBox1.Hide();
                         this.PictureBox1.Dispose();
                     }
-                    catch (Exception exception1)
+                    catch (Exception ex)
                     {
-                        ProjectData.SetProjectError(exception1);
-                        Interaction.MsgBox(exception1.Message, MsgBoxStyle.Critical, "Error.");
+                        ProjectData.SetProjectError(ex);
+                        Interaction.MsgBox(ex.Message, MsgBoxStyle.Critical, "Error.");
                         ProjectData.ClearProjectError();
                     }
                 }
             }
-            catch (Exception exception2)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(exception2);
+                ProjectData.SetProjectError(ex);
                 Interaction.MsgBox("File could not be loaded or is not an application compiled under .Net.", MsgBoxStyle.Critical, "Error.");
                 ProjectData.ClearProjectError();
             }
