@@ -8,7 +8,7 @@ namespace DarkReflector
     internal class ReactorGroupBox : ThemeContainer152
     {
         private ColorBlend ColorBlend1 = new ColorBlend();
-        private Brush Color1;
+        private Brush TextBrush;
 
         public ReactorGroupBox()
         {
@@ -19,7 +19,7 @@ namespace DarkReflector
         {
             ColorBlend1.Colors = new Color[] { Color.FromArgb(60, 60, 60), Color.FromArgb(50, 50, 50), Color.FromArgb(40, 40, 40) };
             ColorBlend1.Positions = new float[] { 0, 0.4F, 1 };
-            Color1 = new SolidBrush(GetColor("Text"));
+            TextBrush = new SolidBrush(GetColor("Text"));
         }
 
         protected override void PaintHook()
@@ -29,7 +29,7 @@ namespace DarkReflector
             G.DrawLine(Pens.Black, 0, 25, Width, 25);
             DrawBorders(Pens.Black);
             DrawCorners(Color.Black);
-            DrawText(Color1, HorizontalAlignment.Center, 0, 0);
+            DrawText(TextBrush, HorizontalAlignment.Center, 0, 0);
         }
     }
 }

@@ -8,7 +8,7 @@ namespace Pumper_By_Garnenex
     {
         Color Color1;
         ColorBlend ColorBlend1 = new ColorBlend();
-        Brush Color2;
+        Brush TextBrush;
    
         public Theme()
         {
@@ -20,7 +20,7 @@ namespace Pumper_By_Garnenex
             Color1 = GetColor("BackColor");
             ColorBlend1.Colors = new Color[] { Color.FromArgb(60, 60, 60), Color.FromArgb(50, 50, 50), Color.FromArgb(40, 40, 40) };
             ColorBlend1.Positions = new float[] { 0, 0.4F, 1 };
-            Color2 = new SolidBrush(GetColor("Text"));
+            TextBrush = new SolidBrush(GetColor("Text"));
         }
 
         protected override void PaintHook()
@@ -32,7 +32,7 @@ namespace Pumper_By_Garnenex
             DrawCorners(Color.Black);
             G.DrawLine(Pens.Black, 0, 25, My.MyProject.Forms.Départ.Width, 25);
             G.DrawLine(Pens.Black, 0, My.MyProject.Forms.Départ.Height - 25, My.MyProject.Forms.Départ.Width, My.MyProject.Forms.Départ.Height - 25);
-            DrawText(Color2, HorizontalAlignment.Center, 0, 0);
+            DrawText(TextBrush, HorizontalAlignment.Center, 0, 0);
         }
 
        
